@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class StopTernado : MonoBehaviour {
+	// Use this for initialization
+	void Start () {
+		
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// Hides this object once its pivot passes below z 30.
+		if(transform.position.z < 30){
+			gameObject.SetActive(false);
+		}
+	}
+}
