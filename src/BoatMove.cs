@@ -93,4 +93,16 @@ public class BoatMove : MonoBehaviour {
 		}
 
 	}
+
+	/// <summary>
+	/// An obstacle touching the ship during a run costs it; OnCollision moves the state to
+	/// BOAT_DESTROY, so the hit counts once.
+	/// </summary>
+	void OnTriggerEnter(Collider other)
+	{
+		if(other.GetComponent<MoveObstacle>() != null && !GameParameter.isGamePause && GameManager.Instance.State != GameManager.GameState.BOAT_DESTROY && GameManager.Instance.State != GameManager.GameState.BOAT_CREATE)
+		{
+			GameManager.Instance.OnCollision();
+		}
+	}
 }
