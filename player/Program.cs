@@ -183,7 +183,7 @@ public static class Program
 		GameObject coins = Make("Coin", new Vector3(-lane, 0, 0), o);
 		foreach (string coin in new[] { "Bronze", "Silver", "Gold", "Ruby", "Diamond" })
 		{
-			GameObject c = Inactive(Box(coin, Vector3.zero, Vector3.one, coins, typeof(CoidTouchAnimation), typeof(CoinRotate)));
+			GameObject c = Inactive(Box(coin, Vector3.zero, new Vector3(1, 4, 1), coins, typeof(CoidTouchAnimation), typeof(CoinRotate)));
 			Particles("CoinCollectFlash", Vector3.zero, c).AddComponent<ParticleOrder>();
 		}
 		if (sound != null)
@@ -221,30 +221,30 @@ public static class Program
 		Get<AudioSource>(alert).clip = new AudioClip("Alert", 0.5f);
 		Get<Animation>(alert).AddClip("Show", 1, "AnimationEvent");
 
-		// Obstacles: the ship keeps the middle lane free; obstacles take the sides.
-		GameObject iceTunnel = Obstacle("IceTunnel", -4, new Vector3(4, 4, 6), null);
+		// Obstacles take the side lanes, tall enough for the ship's bobbing; coins the middle one.
+		GameObject iceTunnel = Obstacle("IceTunnel", -4, new Vector3(4, 6, 6), null);
 		Make("GoldCoinDisplay", Vector3.zero, iceTunnel, typeof(DisplayGoldCoin));
-		GameObject whale = Obstacle("Whale", 4, new Vector3(3, 2, 6), "Whale", typeof(Animation), typeof(FishAnimation), typeof(AnimationController));
+		GameObject whale = Obstacle("Whale", 4, new Vector3(3, 6, 6), "Whale", typeof(Animation), typeof(FishAnimation), typeof(AnimationController));
 		Get<Animation>(whale).AddClip("Swim", 2);
 		Get<AnimationController>(whale).AnimationSpeed = 1;
-		GameObject iceTerant = Obstacle("IceTerant", -4, new Vector3(3, 3, 4), null, typeof(Rigidbody), typeof(Float));
+		GameObject iceTerant = Obstacle("IceTerant", -4, new Vector3(3, 6, 4), null, typeof(Rigidbody), typeof(Float));
 		Get<Float>(iceTerant).waterLevel = -0.8f;
 		Get<Float>(iceTerant).floatHeight = 2;
 		Get<Float>(iceTerant).bounceDamp = 0.5f;
-		GameObject rock = Obstacle("RockObstacle", 4, new Vector3(3, 3, 4), null, typeof(EnableGroup));
+		GameObject rock = Obstacle("RockObstacle", 4, new Vector3(3, 6, 4), null, typeof(EnableGroup));
 		GameObject group = Make("Group", Vector3.zero, rock);
 		foreach (string variant in new[] { "Rock1", "Rock2", "Rock3" })
 		{
 			Inactive(Make(variant, Vector3.zero, group));
 		}
-		GameObject shark = Obstacle("Shark", -4, new Vector3(2, 1, 4), "Shark", typeof(SharkMove));
+		GameObject shark = Obstacle("Shark", -4, new Vector3(2, 6, 4), "Shark", typeof(SharkMove));
 		Get<SharkMove>(shark).MOVE_DISTANCE = 3;
-		GameObject speedBoat = Obstacle("SpeedBoat", 4, new Vector3(2, 1, 4), "SpeedBoat", typeof(MoveLeftRight));
+		GameObject speedBoat = Obstacle("SpeedBoat", 4, new Vector3(2, 6, 4), "SpeedBoat", typeof(MoveLeftRight));
 		MoveLeftRight patrol = Get<MoveLeftRight>(speedBoat);
 		patrol.LeftPosition = 3;
 		patrol.RightPosition = 6;
 		patrol.speed = 2;
-		GameObject car = Obstacle("CarFalling", -4, new Vector3(3, 2, 4), "CarFalling", typeof(Splash));
+		GameObject car = Obstacle("CarFalling", -4, new Vector3(3, 6, 4), "CarFalling", typeof(Splash));
 		Particles("Splash2", Vector3.zero, car);
 
 		// GuiManager after GetDistance, so that its screens are drawn over the HUD.
@@ -260,13 +260,13 @@ public static class Program
 		create.Whale = whale;
 		create.IceTerant = iceTerant;
 		create.RockObstacle = rock;
-		create.IceLand = Obstacle("IceLand", 4, new Vector3(4, 2, 6), null);
-		create.IceLandWithAnaConda = Obstacle("IceLandWithAnaConda", 4, new Vector3(4, 2, 6), "Snake");
-		create.IceLandWithCrocodile = Obstacle("IceLandWithCrocodile", -4, new Vector3(4, 2, 6), "Alligator");
+		create.IceLand = Obstacle("IceLand", 4, new Vector3(4, 6, 6), null);
+		create.IceLandWithAnaConda = Obstacle("IceLandWithAnaConda", 4, new Vector3(4, 6, 6), "Snake");
+		create.IceLandWithCrocodile = Obstacle("IceLandWithCrocodile", -4, new Vector3(4, 6, 6), "Alligator");
 		create.Ternado = Obstacle("Ternado", 0, new Vector3(3, 6, 3), "Tornado", typeof(StopTernado));
-		create.IceObstacle = Obstacle("IceObstacle", -4, new Vector3(3, 2, 3), null);
+		create.IceObstacle = Obstacle("IceObstacle", -4, new Vector3(3, 6, 3), null);
 		create.Shark = shark;
-		create.BuccaniorShip = Obstacle("BuccaniorShip", 4, new Vector3(3, 4, 6), "Buccaneer");
+		create.BuccaniorShip = Obstacle("BuccaniorShip", 4, new Vector3(3, 6, 6), "Buccaneer");
 		create.SpeedBoat = speedBoat;
 		create.CarFalling = car;
 		create.IceTunnelPosition = new Vector3(-4, 16, 0);

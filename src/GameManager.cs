@@ -286,6 +286,8 @@ public class GameManager : MonoBehaviour {
 		Ship.transform.FindChild("Ship0").gameObject.SetActive(true);
 		GameParameter.currentBoat = 0;		
 		noOfCollision = 0;
+		GameParameter.pauseSound = false;
+		GameParameter.resumeSound = true;
 		_gameState = GameState.GUI;
 		WaterSurface.GetComponent<WaterPlusScript>().velocity = new Vector2(-0.5f, -0.5f);
 		GameParameter.isGamePause = false;

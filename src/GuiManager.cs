@@ -25,8 +25,6 @@ public class GuiManager : MonoBehaviour {
 
 	private Texture2D[] guiTexture;
 
-	private bool isResourcesLoaded;
-
 	/// <summary>
 	/// True while menuType is on screen; a button press clears it.
 	/// </summary>
@@ -94,21 +92,17 @@ public class GuiManager : MonoBehaviour {
 		flashButton = new ButtonEffect(new Rect(guiLocation[0,0] * scaleX, guiLocation[0,1] * scaleY, guiTexture[0].width * scaleWidth, guiTexture[0].height * scaleHeight), true, 30, 10, 50, 10, guiTexture[0]);
 		resumeButton = new ButtonEffect(new Rect(guiLocation[2,0] * scaleX, guiLocation[2,1] * scaleY, guiTexture[2].width * scaleWidth, guiTexture[2].height * scaleHeight), true, 30, 10, 50, 10, guiTexture[2]);
 		replayButton = new ButtonEffect(new Rect(guiLocation[4,0] * scaleX, guiLocation[4,1] * scaleY, guiTexture[4].width * scaleWidth, guiTexture[4].height * scaleHeight), true, 30, 10, 50, 10, guiTexture[4]);
-
-		isResourcesLoaded = true;
 	}
 
 	/// <summary>
-	/// Shows that menu until its button is pressed; GameManager calls it from its Start.
+	/// Shows that menu until its button is pressed; GameManager calls it from its Start. The game
+	/// does not run under a menu: Begin, Resume and Restart set it going again.
 	/// </summary>
 	public void ShowMenu(MenuType type)
 	{
-		if(!isResourcesLoaded)
-		{
-			LoadResources();
-		}
 		menuType = type;
 		isMenuShown = true;
+		GameParameter.isGamePause = true;
 	}
 
 	void Update()

@@ -176,7 +176,7 @@ namespace UnityEngine
 		static void Remove(GameObject g)
 		{
 			if (g.destroyed) return;
-			Toggle(g.Subtree().SelectMany(o => o.components), () => { foreach (GameObject o in g.Subtree()) o.destroyed = true; });
+			Toggle(g.Subtree().SelectMany(o => o.components), () => { foreach (Object o in g.Subtree().SelectMany(o => o.components.Prepend<Object>(o))) o.destroyed = true; });
 			foreach (GameObject o in g.Subtree().ToList()) objects.Remove(o);
 			if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
 		}

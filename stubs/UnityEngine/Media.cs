@@ -57,7 +57,7 @@ namespace UnityEngine
 
 	public class Material
 	{
-		public Color color = Color.white;
+		public Color color = new Color(1, 1, 1, 1);
 		public Vector2 mainTextureOffset;
 		internal Material Clone() { return (Material)MemberwiseClone(); }
 	}
@@ -167,7 +167,7 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1;
 		public bool loop;
-		public float time;
+		float time;
 		public bool isPlaying { get; private set; }
 
 		public void Play() { if (clip != null) isPlaying = true; }
@@ -191,7 +191,6 @@ namespace UnityEngine
 		float left;
 		public bool isPlaying { get { return left > 0; } }
 		public void Play() { left = duration; }
-		public void Stop() { left = 0; }
 		internal void Step(float dt) { left -= dt; }
 	}
 }

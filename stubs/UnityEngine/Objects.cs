@@ -20,7 +20,6 @@ namespace UnityEngine
 			return aNull || bNull ? aNull && bNull : ReferenceEquals(a, b);
 		}
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
-		public override string ToString() { return name; }
 
 		public static Object Instantiate(Object original) { return Host.Clone((GameObject)original); }
 		/// <summary>Takes effect at the end of the frame.</summary>
@@ -51,7 +50,6 @@ namespace UnityEngine
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 		bool InTemplate { get { return template || (transform.parent != null && transform.parent.gameObject.InTemplate); } }
 		/// <summary>Active, not destroyed and not a template: such an object's scripts run.</summary>
@@ -184,7 +182,7 @@ namespace UnityEngine
 			set { localPosition = parent == null ? value : value - parent.position; }
 		}
 		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
-		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
+		public Vector3 eulerAngles { get { return localRotation.eulerAngles; } }
 
 		public void Rotate(Vector3 eulerAngles) { localRotation = Quaternion.Euler(localRotation.eulerAngles + eulerAngles); }
 		public void Translate(Vector3 v) { localPosition += rotation * v; }

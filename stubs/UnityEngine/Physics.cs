@@ -7,7 +7,6 @@ namespace UnityEngine
 {
 	public class Collider : Component
 	{
-		public bool isTrigger;
 		public virtual Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 	}
 
@@ -32,15 +31,13 @@ namespace UnityEngine
 	public class Rigidbody : Component
 	{
 		public Vector3 velocity;
-		public float mass = 1;
-		public bool useGravity = true;
 		Vector3 force;
 
 		public void AddForceAtPosition(Vector3 force, Vector3 position) { this.force += force; }
 
 		internal void Step(float dt)
 		{
-			velocity += ((useGravity ? Physics.gravity : Vector3.zero) + force / mass) * dt;
+			velocity += (Physics.gravity + force) * dt;
 			force = Vector3.zero;
 			transform.position += velocity * dt;
 		}
@@ -90,7 +87,6 @@ namespace UnityEngine
 	/// </summary>
 	public class Camera : Behaviour
 	{
-		public float fieldOfView = 60;
 		float fixedAspect;
 		public float aspect
 		{
@@ -98,7 +94,8 @@ namespace UnityEngine
 			set { fixedAspect = value; }
 		}
 
-		float TanHalf { get { return (float)Math.Tan(fieldOfView * Math.PI / 360); } }
+		/// <summary>The tangent of half the field of view of 60 degrees.</summary>
+		static float TanHalf { get { return (float)Math.Tan(Math.PI / 6); } }
 
 		/// <summary>The direction in camera space, at depth 1, through a screen point.</summary>
 		Vector3 Through(Vector3 p)

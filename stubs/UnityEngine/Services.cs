@@ -30,13 +30,12 @@ namespace UnityEngine
 		public static int height { get { return 1024; } }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 
-	public enum KeyCode { None, Space, Return, Escape, UpArrow, DownArrow, RightArrow, LeftArrow }
+	public enum KeyCode { UpArrow, DownArrow, RightArrow, LeftArrow }
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position;
 		public TouchPhase phase;
 	}
@@ -126,8 +125,8 @@ namespace UnityEngine
 		}
 	}
 
-	public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
-	public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+	public enum FullScreenMovieControlMode { Hidden }
+	public enum FullScreenMovieScalingMode { None }
 
 	public static class Handheld
 	{
