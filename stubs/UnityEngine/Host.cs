@@ -35,7 +35,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Ends whatever ran before and loads the first scene: time, random numbers and input start afresh.</summary>
-		public static void Start(int seed = 1)
+		public static void Start()
 		{
 			foreach (GameObject g in objects.ToList()) Remove(g);
 			doomed.Clear();
@@ -47,7 +47,7 @@ namespace UnityEngine
 			Input.touching = false;
 			Input.keys.Clear();
 			Time.time = 0;
-			Random.generator = new System.Random(seed);
+			Random.generator = new System.Random(1);
 			Load(firstScene);
 		}
 
