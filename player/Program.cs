@@ -157,11 +157,9 @@ public static class Program
 		Make("ScrollScene", new Vector3(0, 10, 0), null, typeof(ScrollScene));
 	}
 
-	static AudioController Sound(GameObject g, string clip)
+	static void Sound(GameObject g, string clip)
 	{
-		AudioController a = g.AddComponent<AudioController>();
-		a.GameAudioClip = new AudioClip(clip, 3);
-		return a;
+		g.AddComponent<AudioController>().GameAudioClip = new AudioClip(clip, 3);
 	}
 
 	static GameObject Particles(string name, Vector3 position, GameObject parent)
