@@ -103,6 +103,7 @@ public class BoatMove : MonoBehaviour {
 		if(other.GetComponent<MoveObstacle>() != null && !GameParameter.isGamePause && GameManager.Instance.State != GameManager.GameState.BOAT_DESTROY && GameManager.Instance.State != GameManager.GameState.BOAT_CREATE)
 		{
 			GameManager.Instance.OnCollision();
+			AudioManager.Instance.Play(AudioManager.SoundType.COLLISION_SOUND,GameParameter.COLLISION_SOUND_VOLUME,false);
 		}
 	}
 }

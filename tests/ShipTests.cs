@@ -20,6 +20,7 @@ public class ShipTests : GameTest
 		GameParameter.noOfBronze = 2;
 		Run("drag 384 477 549 477 10");
 		RunUntil(() => Live("Ship").GetComponent<Animation>().isPlaying, 900, "the destroy clip");
+		Assert.True(Live("GameManager").GetComponents<AudioSource>().Single(a => a.clip.name == "Collision").isPlaying);
 		Assert.Equal(Vector2.zero, Live("WaterSurface").GetComponent<WaterPlusScript>().velocity);
 		RunUntil(() => Live("Ship0") == null, 31, "the lost ship");
 		Assert.Equal(2, PlayerPrefs.GetInt("BRONZE"));
