@@ -94,6 +94,10 @@ public static class Program
 	static string Describe(GameObject g)
 	{
 		string text = g.name + " " + g.transform.position;
+		if (g.transform.eulerAngles.x != 0 || g.transform.eulerAngles.y != 0 || g.transform.eulerAngles.z != 0)
+		{
+			text += " turned " + g.transform.eulerAngles;
+		}
 		if (g.GetComponent<TextMesh>() != null)
 		{
 			text += " text \"" + g.GetComponent<TextMesh>().text + "\"";
@@ -199,7 +203,9 @@ public static class Program
 		GameObject water = Box("WaterSurface", new Vector3(0, 15, 60), new Vector3(40, 1, 120), null, typeof(Renderer), typeof(WaterPlusScript), typeof(SplashPlay), typeof(FixAspectRatio));
 		Get<SplashPlay>(water).Splash = Particles("HellStoneSplash", new Vector3(0, 15.5f, 60), null);
 
-		GameObject ship = Box("Ship", new Vector3(0, 16, 37), new Vector3(2, 1, 4), null, typeof(Animation), typeof(BoatMove), typeof(BoatAnimatioController), typeof(BoatUpDown));
+		// The ship and its touch boxes are tall, so they meet coins, obstacles and touches at any
+		// height of its bob.
+		GameObject ship = Box("Ship", new Vector3(0, 16, 37), new Vector3(2, 9, 4), null, typeof(Animation), typeof(BoatMove), typeof(BoatAnimatioController), typeof(BoatUpDown));
 		Get<Animation>(ship).AddClip("Create", 1, "AnimationComplete");
 		Get<Animation>(ship).AddClip("Destroy", 1, "AnimationComplete");
 		BoatMove move = Get<BoatMove>(ship);
@@ -210,7 +216,7 @@ public static class Program
 		for (int i = 0; i < 8; i++)
 		{
 			GameObject boat = Make("Ship" + i, Vector3.zero, ship);
-			Box("GabriallaShip", Vector3.zero, new Vector3(2, 1, 4), boat).layer = 12;
+			Box("GabriallaShip", Vector3.zero, new Vector3(2, 9, 4), boat).layer = 12;
 			boat.SetActive(i == 0);
 		}
 		GameObject splash = Particles("Splash", new Vector3(0, 15.5f, 35), null);

@@ -24,9 +24,8 @@ public class BoatUpDown : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		// Mathf.Sin takes radians, so with deltaAngle 1 the offset changes sign about every 3
-		// frames until angle resets at 180.
-		float value=Mathf.Sin(angle)*Time.deltaTime;
+		// angle is in degrees and runs a full turn, so the boat rises for half of it and sinks back.
+		float value=Mathf.Sin(angle*Mathf.Deg2Rad)*Time.deltaTime;
 
 		transform.position=new Vector3(transform.position.x,transform.position.y+value,transform.position.z);		
 
@@ -34,7 +33,7 @@ public class BoatUpDown : MonoBehaviour {
 
 		angle+=deltaAngle;
 
-		if(angle>=180)
+		if(angle>=360)
 		{
 			angle=0;
 		}

@@ -54,7 +54,7 @@ public class ButtonScript : MonoBehaviour {
 
 	/// <summary>
 	/// Tracks the first touch only. A click needs Began and Ended inside the rect, and moving
-	/// outside cancels the press.
+	/// outside or a cancelled touch cancels the press.
 	/// </summary>
 	void TouchCalc()
 	{
@@ -98,6 +98,11 @@ public class ButtonScript : MonoBehaviour {
 						ButtonClicked();
 					}
 				}
+			}
+			else if (curTouch.phase == TouchPhase.Canceled)
+			{
+				m_btnState = ButtonStates.Normal;
+				gameObject.transform.localScale = Vector3.one * m_originalScale;
 			}
 			
 			

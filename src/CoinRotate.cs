@@ -69,17 +69,17 @@ public class CoinRotate : MonoBehaviour {
 			{
 				transform.rotation=Quaternion.Euler(or.x,Mathf.Clamp(cr.y-rotationSpeed,or.y-minAngle,or.y+maxAngle),or.z);
 			}
-			// eulerAngles reads back in [0, 360), so limits below 0 or at 360 and above are
-			// compared against wrapped values.
-			if(transform.rotation.eulerAngles.y>=or.y+maxAngle)
+			// eulerAngles reads back in [0, 360), so the angle is taken from or.y the short way
+			// round, and limits below 0 or at 360 and above hold.
+			if(Mathf.DeltaAngle(or.y,transform.rotation.eulerAngles.y)>=maxAngle)
 			{
 				direction=!direction;
 			}
-			if(transform.rotation.eulerAngles.y<=or.y-maxAngle)
+			if(Mathf.DeltaAngle(or.y,transform.rotation.eulerAngles.y)<=-maxAngle)
 			{
 				direction=!direction;
 			}
-			cr=transform.rotation.eulerAngles;
+			cr.y=or.y+Mathf.DeltaAngle(or.y,transform.rotation.eulerAngles.y);
 			break;
 		case RotationAxis.Z:
 			break;

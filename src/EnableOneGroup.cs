@@ -24,7 +24,8 @@ public class EnableOneGroup : MonoBehaviour {
 	}
 	void Update () {
 		if(Time.time-tempTime>=interVal){
-			int i = Random.Range(0,tr.Length);
+			// Index 0 is StarTwinkle itself, which stays on.
+			int i = Random.Range(1,tr.Length);
 			print("index="+i+"length"+tr.Length);
 			
 			if(tr[i].gameObject.activeInHierarchy){

@@ -385,18 +385,18 @@ public class GameManager : MonoBehaviour {
 
 	void BoatDestroyState()
 	{	
-		// Gem totals are added to stored values on every lost ship, not only at game over; PEARL
-		// and EMERALD are not added here.
-		PlayerPrefs.SetInt("BRONZE",GameParameter.noOfBronze+PlayerPrefs.GetInt("BRONZE"));
-		PlayerPrefs.SetInt("SILVER",GameParameter.noOfSilver+PlayerPrefs.GetInt("SILVER"));
-		PlayerPrefs.SetInt("GOLD",GameParameter.noOfGold+PlayerPrefs.GetInt("GOLD"));
-		PlayerPrefs.SetInt("RUBY",GameParameter.noOfRubies+PlayerPrefs.GetInt("RUBY"));
-		PlayerPrefs.SetInt("DIAMOND",GameParameter.noOfDiamond+PlayerPrefs.GetInt("DIAMOND"));
 		// With MaximumCollision 3, the third collision ends the game; the first two each bring in
 		// a new ship.
 		noOfCollision++;
 		if(noOfCollision >= GameParameter.MaximumCollision)
 		{
+			// The game's gem counts run on over its ships, so they are added to stored values once,
+			// at game over; PEARL and EMERALD are not added here.
+			PlayerPrefs.SetInt("BRONZE",GameParameter.noOfBronze+PlayerPrefs.GetInt("BRONZE"));
+			PlayerPrefs.SetInt("SILVER",GameParameter.noOfSilver+PlayerPrefs.GetInt("SILVER"));
+			PlayerPrefs.SetInt("GOLD",GameParameter.noOfGold+PlayerPrefs.GetInt("GOLD"));
+			PlayerPrefs.SetInt("RUBY",GameParameter.noOfRubies+PlayerPrefs.GetInt("RUBY"));
+			PlayerPrefs.SetInt("DIAMOND",GameParameter.noOfDiamond+PlayerPrefs.GetInt("DIAMOND"));
 			GameOver();
 			noOfCollision = 0;		
 		}

@@ -58,9 +58,10 @@ public class GetDistance : MonoBehaviour
         GUI.DrawTexture(new Rect(0f, 1560f * this.scaleY, this.Hook.width * this.scaleX, this.Hook.height * this.scaleY), this.Hook);
         GUI.Label(new Rect(700f * this.scaleX, 1950f * this.scaleY, 50f * this.scaleX, 100f * this.scaleY), Library.FormatNumber(Mathf.CeilToInt(GameParameter.distanceTravel)), this.pointStyle);
         // Runs in OnGUI because distance is only tested here; it fires only when the rounded-up
-        // distance lands exactly on a multiple of 100. With steps of 3 from zero that happens at
-        // 300, 600 and so on, and a step size that never hits a multiple skips the increase.
-        if ((this.isIncreaseSpeed && (Mathf.CeilToInt(GameParameter.distanceTravel) % GameParameter.MINIMUM_DISTANCE_TO_INCREASE_SPEED) == 0))
+        // distance lands exactly on a multiple of 100 past the start. With steps of 3 from zero
+        // that happens at 300, 600 and so on, and a step size that never hits a multiple skips the
+        // increase.
+        if ((this.isIncreaseSpeed && GameParameter.distanceTravel > 0 && (Mathf.CeilToInt(GameParameter.distanceTravel) % GameParameter.MINIMUM_DISTANCE_TO_INCREASE_SPEED) == 0))
 			{
 				// DeltaSpeed is negative, so speed grows more negative: -3 becomes -3.3 after one
 				// increase.

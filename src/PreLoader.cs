@@ -33,7 +33,6 @@ public class PreLoader : MonoBehaviour {
 	// Carga los recursos necesarios
 	public void LoadResources()
 	{
-		// SplashScreen and bluer are loaded here but UnloadResources does not release them.
 		bg = Resources.Load("IpadHd/PreLoader/Bg") as Texture2D;
 		loadingBarBg = Resources.Load("IpadHd/PreLoader/LoadingBarBg") as Texture2D;
 		loadingBar = Resources.Load("IpadHd/PreLoader/LoadingBar") as Texture2D;
@@ -57,6 +56,8 @@ public class PreLoader : MonoBehaviour {
 		Resources.UnloadAsset(loadingBarBg);
 		Resources.UnloadAsset(loadingBar);
 		Resources.UnloadAsset(logo);
+		Resources.UnloadAsset(SplashScreen);
+		Resources.UnloadAsset(bluer);
 		
 		isResourcesLoaded = false;
 	}

@@ -47,10 +47,11 @@ public class Rain : MonoBehaviour {
 			oldTime = Time.time;
 			startRain = false;
 			float newXpos = Random.Range(leftPosition,rightPosition);
-			// Repeats until a draw is distance away. If no point in the span qualifies, this never
-			// ends.
+			// Repeats until a draw is distance away from the previous drop. If no point in the span
+			// qualifies, this never ends.
 			while(Mathf.Abs(newXpos - previousPosition) < distance)
 				newXpos = Random.Range(leftPosition,rightPosition);
+			previousPosition = newXpos;
 			mtObject[counter].transform.position = new Vector3(newXpos, transform.position.y,transform.position.z);
 			mtObject[counter].SetActive(true);
 			float newSize = Random.Range(minSize,maxSize);

@@ -21,7 +21,7 @@ public class SharkMove : MonoBehaviour {
 
 			if(transform.eulerAngles.y == 180)
 			{
-				transform.Rotate(new Vector3(0, 360, 0));
+				transform.Rotate(new Vector3(0, 180, 0));
 			}
 				
 			transform.position += new Vector3(0,0,SPEED) * Time.deltaTime;
@@ -34,7 +34,7 @@ public class SharkMove : MonoBehaviour {
 		// Checked in the same frame, so a turnaround starts moving back immediately.
 		if(isMoveDown) {
 
-			if(transform.eulerAngles.y > 0 && transform.eulerAngles.y < 10 || transform.eulerAngles.y == 360)
+			if(transform.eulerAngles.y >= 0 && transform.eulerAngles.y < 10 || transform.eulerAngles.y == 360)
 			{
 				// Faces the other way before heading back down.
 				transform.Rotate(new Vector3(0, 180, 0));

@@ -39,7 +39,7 @@ public class Water : MonoBehaviour {
 
 		//move all position
 		foreach(GameObject gs in gq){
-			gs.transform.Translate(new Vector3(0, 0, -MOVE_SPEED) * Time.deltaTime);
+			gs.transform.Translate(new Vector3(0, 0, -(MOVE_SPEED + speed)) * Time.deltaTime);
 			// Any tile below this z flags a recycle, but only one tile is replaced per frame.
 			if(gs.transform.position.z < MAX_X_POSITION){
 				isRemove = true;

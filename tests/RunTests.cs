@@ -69,6 +69,10 @@ public class RunTests : GameTest
 		z = shark.transform.position.z;
 		Run("frames 30");
 		Assert.Equal(0.5, Math.Abs(shark.transform.position.z - z + 3), 0.05);
+		Run("click 55 45");
+		RunUntil(() => shark.transform.eulerAngles.y == 180, 400, "the shark turning at the top of its patrol");
+		RunUntil(() => shark.transform.eulerAngles.y == 0, 250, "the shark turning back at the bottom");
+		Run("click 384 590\nframes 6");
 		RunUntil(() => !first.activeInHierarchy, 600, "the first obstacle's retirement");
 		Assert.True(first.transform.position.z + first.collider.bounds.extents.z < 30);
 		Assert.True(Obstacles().Count >= 4);
@@ -77,11 +81,20 @@ public class RunTests : GameTest
 	}
 
 	[Fact]
-	public void DraggingTheBoatMovesItAcrossWithinItsBounds()
+	public void TheBoatBobsAndDraggingMovesItAcrossWithinItsBounds()
 	{
 		BeginRun();
-		Run("drag 384 477 549 477 10");
 		GameObject ship = Live("Ship");
+		float y = ship.transform.position.y, low = y, high = y;
+		for (int i = 0; i < 360; i++)
+		{
+			Host.Frame();
+			low = Math.Min(low, ship.transform.position.y);
+			high = Math.Max(high, ship.transform.position.y);
+		}
+		Assert.True(high - low > 3);
+		Assert.Equal(y, ship.transform.position.y, 0.05);
+		Run("drag 384 477 549 477 10");
 		Assert.InRange(ship.transform.position.x, 3.5, 4.5);
 		Assert.Equal(37, ship.transform.position.z, 0.01);
 		Run("drag 549 477 760 477 10");

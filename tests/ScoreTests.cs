@@ -15,6 +15,12 @@ public class ScoreTests : GameTest
 		RunUntil(() => GameParameter.distanceTravel != distance, 20, "a distance step");
 	}
 
+	/// <summary>The turn from one yaw to another in degrees, the short way round.</summary>
+	static float Turn(float from, float to)
+	{
+		return ((to - from) % 360 + 540) % 360 - 180;
+	}
+
 	static string Label(string text, float x)
 	{
 		return "label \"" + text + "\" (x:" + x.ToString("F1", System.Globalization.CultureInfo.InvariantCulture);
@@ -84,7 +90,14 @@ public class ScoreTests : GameTest
 	{
 		BeginRun();
 		GameObject coins = Obstacles()[0].transform.FindChild("Coin").gameObject;
-		Assert.Single(coins.GetComponentsInChildren<CoidTouchAnimation>());
+		GameObject coin = Assert.Single(coins.GetComponentsInChildren<CoidTouchAnimation>()).gameObject;
+		for (int i = 0; i < 90; i++)
+		{
+			float yaw = coin.transform.eulerAngles.y;
+			Host.Frame();
+			Assert.InRange(Turn(yaw, coin.transform.eulerAngles.y), -1.01, 1.01);
+			Assert.InRange(Turn(0, coin.transform.eulerAngles.y), -30.01, 30.01);
+		}
 		RunUntil(() => Coins() > 0, 900, "a coin taken");
 		Assert.Equal(1, Coins());
 		AudioSource sound = Live("GameManager").GetComponents<AudioSource>().Single(a => a.clip.name == "CoinCollect");

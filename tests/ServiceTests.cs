@@ -1,11 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The ad and Twitter listeners kept across scenes, and the scenery: menu wheel and scroll,
-/// camera keys, weather and its splashes.
+/// camera keys, weather, its drops and splashes.
 /// </summary>
 public class ServiceTests : GameTest
 {
@@ -52,5 +54,19 @@ public class ServiceTests : GameTest
 		RunUntil(() => Live("HellStoneSplash").particleSystem.isPlaying, 45, "a hellstone splash");
 		Run("frames 60");
 		Assert.Null(Live("HellStoneRain"));
+		EnvironmentManager.Instance.SetEnvironment(EnvironmentManager.EnvironmentType.RAIN, 10);
+		Dictionary<GameObject, float> drops = new Dictionary<GameObject, float>();
+		List<float> spawned = new List<float>();
+		for (int i = 0; i < 240; i++)
+		{
+			Host.Frame();
+			foreach (GameObject drop in Host.Objects.Where(g => g.name == "RainDrop(Clone)" && g.transform.position.y > 29 && (!drops.ContainsKey(g) || drops[g] != g.transform.position.x)))
+			{
+				drops[drop] = drop.transform.position.x;
+				spawned.Add(drop.transform.position.x);
+			}
+		}
+		Assert.True(spawned.Count > 50);
+		Assert.All(spawned.Zip(spawned.Skip(1)), p => Assert.True(Math.Abs(p.First - p.Second) >= 1));
 	}
 }

@@ -23,7 +23,6 @@ public class ShipTests : GameTest
 		Assert.True(Live("GameManager").GetComponents<AudioSource>().Single(a => a.clip.name == "Collision").isPlaying);
 		Assert.Equal(Vector2.zero, Live("WaterSurface").GetComponent<WaterPlusScript>().velocity);
 		RunUntil(() => Live("Ship0") == null, 31, "the lost ship");
-		Assert.Equal(2, PlayerPrefs.GetInt("BRONZE"));
 		Assert.NotNull(Live("Ship1"));
 		foreach (string count in new[] { "3", "2", "1" })
 		{
@@ -35,6 +34,7 @@ public class ShipTests : GameTest
 		Assert.DoesNotContain("GameOverPopup", Screen);
 		RunUntil(() => Screen.Contains("Gui/GameOverPopup"), 900, "game over");
 		Assert.Equal(2, Host.Log.Count(l => l == "inside continue3"));
+		Assert.Equal(2, PlayerPrefs.GetInt("BRONZE"));
 		Assert.True(GameParameter.isGamePause);
 		Run("click 384 590\nframes 6");
 		Assert.DoesNotContain("GameOverPopup", Screen);

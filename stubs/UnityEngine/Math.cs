@@ -120,10 +120,17 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public const float Infinity = float.PositiveInfinity;
+		public const float Deg2Rad = (float)(Math.PI / 180);
 		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sin(float f) { return (float)Math.Sin(f); }
 		public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
 		public static float Clamp(float v, float min, float max) { return v < min ? min : v > max ? max : v; }
+		/// <summary>The turn from current to target in degrees, the short way round: -180 to 180.</summary>
+		public static float DeltaAngle(float current, float target)
+		{
+			float d = (target - current) % 360f;
+			return d > 180f ? d - 360f : d < -180f ? d + 360f : d;
+		}
 		public static float MoveTowards(float current, float target, float maxDelta)
 		{
 			return Math.Abs(target - current) <= maxDelta ? target : current + Math.Sign(target - current) * maxDelta;

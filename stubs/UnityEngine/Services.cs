@@ -30,7 +30,7 @@ namespace UnityEngine
 		public static int height { get { return 1024; } }
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended }
+	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
 	public enum KeyCode { UpArrow, DownArrow, RightArrow, LeftArrow }
 
