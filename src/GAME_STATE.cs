@@ -1,5 +1,5 @@
 /// <summary>
-/// Values of Main.gameState, one per screen of the menu scene; the popups write 2 for MENU.
+/// Values of Main.gameState, one per screen of the menu scene.
 /// </summary>
 public static class GAME_STATE
 {

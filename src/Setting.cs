@@ -148,12 +148,12 @@ public class Setting : MonoBehaviour {
 
 
 		// Closing hands control back to the menu: its resources are loaded before gameState
-		// switches to 2, so it can draw on the next pass.
+		// switches to MENU, so it can draw on the next pass.
 		if( button5.PimPom() )
 		{
 			
 			main.menu.LoadResources() ;
-			main.gameState = 2 ;
+			main.gameState = GAME_STATE.MENU ;
 		
 		}
 

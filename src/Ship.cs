@@ -99,12 +99,12 @@ public class Ship : MonoBehaviour {
 				
 		}
 
-		// Close button: loads the menu before setting gameState to 2, matching the other popups.
+		// Close button: loads the menu before setting gameState to MENU, matching the other popups.
 		if( button2.PimPom() )
 		{
 		
 			main.menu.LoadResources() ;
-			main.gameState = 2 ;
+			main.gameState = GAME_STATE.MENU ;
 		}
 
 

@@ -111,7 +111,7 @@ public class Store : MonoBehaviour {
 		{
 			
 			main.menu.LoadResources() ;
-			main.gameState = 2 ;
+			main.gameState = GAME_STATE.MENU ;
 			
 		}
 		
