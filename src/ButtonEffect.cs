@@ -107,7 +107,7 @@ public class ButtonEffect
     }
 
     /// <summary>
-    /// This constructor creates no MouseHandler, so PimPom and IsActive need one of the first two
+    /// This constructor creates no MouseHandler, so IsClicked and IsActive need one of the first two
     /// constructors.
     /// </summary>
     public ButtonEffect(Rect OriginalPosition, Rect CurrentPosition, float ZoomOutDistance, float ZoomInSpeed, float ZoomOutSpeed)
@@ -207,7 +207,7 @@ public class ButtonEffect
     /// Call once per GUI frame. Returns true once, after a press and release over the button and
     /// the zoom back finishes. A release elsewhere returns false.
     /// </summary>
-    public bool PimPom()
+    public bool IsClicked()
     {
 
         if (mh.IsMouseDown(0) && !isDown)

@@ -115,21 +115,21 @@ public class GuiManager : MonoBehaviour {
 		switch(menuType)
 		{
 		case MenuType.FLASH_SCREEN:
-			if(flashButton.PimPom())
+			if(flashButton.IsClicked())
 			{
 				isMenuShown = false;
 				GameManager.Instance.Begin();
 			}
 			break;
 		case MenuType.GAME_PAUSE:
-			if(resumeButton.PimPom())
+			if(resumeButton.IsClicked())
 			{
 				isMenuShown = false;
 				GameManager.Instance.Resume();
 			}
 			break;
 		case MenuType.GAME_OVER:
-			if(replayButton.PimPom())
+			if(replayButton.IsClicked())
 			{
 				isMenuShown = false;
 				GameManager.Instance.Restart();

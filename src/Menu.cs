@@ -99,7 +99,7 @@ public class Menu : MonoBehaviour {
 	public void Handle()
 	{
 
-		if( playButton.PimPom() )
+		if( playButton.IsClicked() )
 		{
 
 			Application.LoadLevel( "Water+mobial_lite1_Final36" ) ;
@@ -108,7 +108,7 @@ public class Menu : MonoBehaviour {
 
 		// Like the popups' close: the next screen's resources are loaded before gameState
 		// switches, and Main unloads the menu on its next Update.
-		if( settingButton.PimPom() )
+		if( settingButton.IsClicked() )
 		{
 
 			GetComponent<Setting>().LoadResources() ;
@@ -116,7 +116,7 @@ public class Menu : MonoBehaviour {
 
 		}
 
-		if( storeButton.PimPom() )
+		if( storeButton.IsClicked() )
 		{
 
 			GetComponent<Store>().LoadResources() ;
@@ -124,7 +124,7 @@ public class Menu : MonoBehaviour {
 
 		}
 
-		if( shipButton.PimPom() )
+		if( shipButton.IsClicked() )
 		{
 
 			GetComponent<Ship>().LoadResources() ;
@@ -132,7 +132,7 @@ public class Menu : MonoBehaviour {
 
 		}
 
-		if( collectionButton.PimPom() )
+		if( collectionButton.IsClicked() )
 		{
 
 			GetComponent<MyCollection>().LoadResources() ;

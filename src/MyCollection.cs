@@ -123,7 +123,7 @@ public class MyCollection : MonoBehaviour
 	{
 		// The menu textures are loaded before the state switches, so the menu has its resources on
 		// its first frame.
-		if(close.PimPom())
+		if(close.IsClicked())
 		{
 			main.menu.LoadResources();
 			main.gameState = GAME_STATE.MENU;	

@@ -126,22 +126,22 @@ public class Setting : MonoBehaviour {
 	public void Handle()
 	{
 	
-		if( button1.PimPom() )
+		if( button1.IsClicked() )
 		{
 		
 		}
 		
-		if( button2.PimPom() )
+		if( button2.IsClicked() )
 		{
 		
 		}
 		
-		if( button3.PimPom() )
+		if( button3.IsClicked() )
 		{
 		
 		}
 		
-		if( button4.PimPom() )
+		if( button4.IsClicked() )
 		{
 		
 		}
@@ -149,7 +149,7 @@ public class Setting : MonoBehaviour {
 
 		// Closing hands control back to the menu: its resources are loaded before gameState
 		// switches to MENU, so it can draw on the next pass.
-		if( button5.PimPom() )
+		if( button5.IsClicked() )
 		{
 			
 			main.menu.LoadResources() ;

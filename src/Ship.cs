@@ -93,14 +93,14 @@ public class Ship : MonoBehaviour {
 	public void Handle()
 	{
 
-		if( button1.PimPom() )
+		if( button1.IsClicked() )
 		{
 
 				
 		}
 
 		// Close button: loads the menu before setting gameState to MENU, matching the other popups.
-		if( button2.PimPom() )
+		if( button2.IsClicked() )
 		{
 		
 			main.menu.LoadResources() ;

@@ -107,7 +107,7 @@ public class Store : MonoBehaviour {
 	{
 	
 		// Close button returns to the menu, loading its resources before changing gameState.
-		if( button1.PimPom() )
+		if( button1.IsClicked() )
 		{
 			
 			main.menu.LoadResources() ;
@@ -115,16 +115,16 @@ public class Store : MonoBehaviour {
 			
 		}
 		
-		if( button2.PimPom() )
+		if( button2.IsClicked() )
 		{
 			
 		}
 		
-		if( button3.PimPom() )
+		if( button3.IsClicked() )
 		{
 			
 		}
-		if( button4.PimPom() )
+		if( button4.IsClicked() )
 		{
 			
 		}

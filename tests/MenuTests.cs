@@ -40,7 +40,7 @@ public class MenuTests : GameTest
 		Assert.Contains("Gui/FlashScreen", Screen);
 	}
 
-	/// <summary>Calls a button's PimPom each frame, as a screen's Handle does, and counts what it fires.</summary>
+	/// <summary>Calls a button's IsClicked each frame, as a screen's Handle does, and counts what it fires.</summary>
 	class Probe : MonoBehaviour
 	{
 		public ButtonEffect button;
@@ -48,7 +48,7 @@ public class MenuTests : GameTest
 
 		void Update()
 		{
-			if (button.PimPom())
+			if (button.IsClicked())
 			{
 				fired++;
 			}
