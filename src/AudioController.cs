@@ -21,53 +21,53 @@ public class AudioController : MonoBehaviour {
 			// "BgMusic" wins over "Shark". Unmatched names keep the AudioSource default of 1.
 			if(GameAudioClip.name.Contains("BgMusic"))
 			{
-				GameAudioScouce.volume=0.3f;
+				GameAudioScouce.volume=GameParameter.BACKGROUND_VOLUME;
 				// Only background music ignores the pause and resume flags below.
 				isBgMusic=true;
 			}
 			else if(GameAudioClip.name.Contains("Snake"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.SNAKE_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Hailstorm"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.HELLSTONE_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Monkey"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.MONKEY_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Tornado"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.TERNADO_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Whale"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.WHALE_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Buccaneer"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.BUCCANIER_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("SpeedBoat"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.SPEED_BOAT_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Meteor"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.METORE_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Alligator"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.ALIGATOR_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("CarFalling"))
 			{
-				GameAudioScouce.volume=1.0f;
+				GameAudioScouce.volume=GameParameter.CAR_FALLING_SOUND_VOLUME;
 			}
 			else if(GameAudioClip.name.Contains("Shark"))
 			{
-				GameAudioScouce.volume=0.2f;
+				GameAudioScouce.volume=GameParameter.SHARK_SOUND_VOLUME;
 			}
 		}
 	}

@@ -71,7 +71,7 @@ public class CoidTouchAnimation : MonoBehaviour {
 				isCollide=true;
 				if(GameParameter.isPlayAudio)
 				{
-					AudioManager.Instance.Play(AudioManager.SoundType.COIN_COLLECT,0.3f,false);
+					AudioManager.Instance.Play(AudioManager.SoundType.COIN_COLLECT,GameParameter.COIN_SOUND_VOLUME,false);
 				}
 				// Needs a child named "CoinCollectFlash" with a particle system. Otherwise this
 				// throws before the count is added.

@@ -264,7 +264,7 @@ public class CreateObstacle : MonoBehaviour {
 		ObstacleQueue = new Queue<GameObject>();
 		counter = 0;
 		
-		GameParameter.ObstacleMoveSpeed = -3f;
+		GameParameter.ObstacleMoveSpeed = GameParameter.OBSTACEL_MOVE_START_SPEED;
 		
 		// Random.Range with int arguments excludes the upper bound, so any of the sequences can be
 		// picked and the index never goes past the array.

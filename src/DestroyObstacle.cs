@@ -14,7 +14,7 @@ public class DestroyObstacle : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Adding the z extent means the whole collider must be behind, not just its centre.
-		if (transform.position.z + gameObject.collider.bounds.extents.z < 30) {
+		if (transform.position.z + gameObject.collider.bounds.extents.z < GameParameter.DESTROY_LOCATION) {
 			Destroy (this.gameObject);
 		}
 	}

@@ -8,7 +8,7 @@
 		private Transform tg;
 		private GameObject child;
 		private int i;
-		private int[] probability = {30,30,20,10,10};
+		private int[] probability = {GameParameter.BRONZE_PROBABILITY,GameParameter.SILVER_PROBABILITY,GameParameter.GOLD_PROBABILITY,GameParameter.RUBIES_PROBABILITY,GameParameter.DIAMOND_PROBABILITY};
 	
 		// Use this for initialization
 		void Start () {

@@ -235,7 +235,7 @@ public class GameManager : MonoBehaviour {
 		GameParameter.noOfDiamond = 0;
 		GameParameter.noOfEmerald = 0;
 		Splash.SetActive(true);
-		WaterSurface.GetComponent<WaterPlusScript>().velocity = new Vector2(-0.5f, -0.5f);
+		WaterSurface.GetComponent<WaterPlusScript>().velocity = new Vector2(GameParameter.WATER_START_SPEED, GameParameter.WATER_START_SPEED);
 		StartMove();
 	}
 	/// <summary>
@@ -289,7 +289,7 @@ public class GameManager : MonoBehaviour {
 		GameParameter.pauseSound = false;
 		GameParameter.resumeSound = true;
 		_gameState = GameState.GUI;
-		WaterSurface.GetComponent<WaterPlusScript>().velocity = new Vector2(-0.5f, -0.5f);
+		WaterSurface.GetComponent<WaterPlusScript>().velocity = new Vector2(GameParameter.WATER_START_SPEED, GameParameter.WATER_START_SPEED);
 		GameParameter.isGamePause = false;
 		Splash.SetActive(true);
 		GameParameter.distanceTravel = 0;

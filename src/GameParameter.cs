@@ -61,7 +61,7 @@ public static class GameParameter
     /// <summary>
     /// Mutable during play; GetDistance adds DeltaSpeed every 100 units of distance.
     /// </summary>
-    public static float ObstacleMoveSpeed = -3f;
+    public static float ObstacleMoveSpeed = OBSTACEL_MOVE_START_SPEED;
     public static float DeltaSpeed = -0.3f;
     public static int Difficulty = 1;
     /// <summary>
@@ -91,7 +91,7 @@ public static class GameParameter
     public const int PILOT_SHIP_ACTIVATION_POINT		= 50000;
 
     public static float TempSpeed = -3f;
-    public static float WaterSpeed = -0.5f;
+    public static float WaterSpeed = WATER_START_SPEED;
 	
 	/// <summary>
 	/// The value 3 doubles as the flag that the ship award has not been given yet.

@@ -9,7 +9,7 @@ public class StopTernado : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Hides this object once its pivot passes below z 30.
-		if(transform.position.z < 30){
+		if(transform.position.z < GameParameter.DESTROY_LOCATION){
 			gameObject.SetActive(false);
 		}
 	}
