@@ -95,9 +95,8 @@ public class CreateObstacle : MonoBehaviour {
 		}else{
 			myInstance = this;
 		}
-		// Every pool is created inactive here, once. The fixed loop bounds in ResetAllObstacle,
-		// Begin, Continue and Update must match these array sizes, or indexing will go out of
-		// range.
+		// Every pool is created inactive here, once, as GameParameter counts it; the loops in
+		// ResetAllObstacle, Begin, Continue and Update run to the same counts.
 		indexOfIceFloor = new int[3];
 		indexOfRock = new int[3];
 		
@@ -106,18 +105,18 @@ public class CreateObstacle : MonoBehaviour {
 		counter = 0;
 		start = true;
 		
-		IceTerrantPool = new GameObject[3];
-		RockPool = new GameObject[2];
-		RockObstaclePool = new GameObject[10];
-		IceLandPool=new GameObject[1];
-		IceTunnelPool=new GameObject[1];
-		IceObstaclePool=new GameObject[10];
-		SharkPool = new GameObject[5];
-		WhalePool = new GameObject[3];
-		TernadoPool = new GameObject[3];
-		BuccaniorShipPool = new GameObject[5];
-		SpeedBoatPool = new GameObject[5];
-		CarFallingObstaclePool = new GameObject[2];
+		IceTerrantPool = new GameObject[GameParameter.NO_OF_ICE_TERRANT];
+		RockPool = new GameObject[GameParameter.NO_OF_ROCK];
+		RockObstaclePool = new GameObject[GameParameter.NO_OF_ROCK_OBSTACLE];
+		IceLandPool=new GameObject[GameParameter.NO_OF_ICELAND];
+		IceTunnelPool=new GameObject[GameParameter.NO_OF_ICE_TUNNEL];
+		IceObstaclePool=new GameObject[GameParameter.NO_OF_ICE_OBSTACLE];
+		SharkPool = new GameObject[GameParameter.NO_OF_SHARK];
+		WhalePool = new GameObject[GameParameter.NO_OF_WHALE];
+		TernadoPool = new GameObject[GameParameter.NO_OF_TERNADO];
+		BuccaniorShipPool = new GameObject[GameParameter.NO_OF_BUCCANIOR_SHIPS];
+		SpeedBoatPool = new GameObject[GameParameter.NO_OF_SPEED_BOAT];
+		CarFallingObstaclePool = new GameObject[GameParameter.NO_OF_CAR_FALLING_OBSTACLE];
 		
 		
 		nextBuccaniorShip = 0;
@@ -132,52 +131,52 @@ public class CreateObstacle : MonoBehaviour {
 		nextGap = 0;
 		
 		
-		for(int i=0;i<3;i++)
+		for(int i=0;i<GameParameter.NO_OF_ICE_TERRANT;i++)
 		{
 			IceTerrantPool[i] = (GameObject)Instantiate(IceTerant);
 			IceTerrantPool[i].SetActive(false);
 		}
 		
-		for(int i=0;i<10;i++)
+		for(int i=0;i<GameParameter.NO_OF_ROCK_OBSTACLE;i++)
 		{
 			RockObstaclePool[i] = (GameObject)Instantiate(RockObstacle);
 			RockObstaclePool[i].SetActive(false);
 		}
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICELAND;i++) {
 			IceLandPool[i]=(GameObject)Instantiate(IceLand);
 			IceLandPool[i].SetActive(false);
 		}
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_TUNNEL;i++) {
 			IceTunnelPool[i]=(GameObject)Instantiate(IceTunnel);
 			IceTunnelPool[i].SetActive(false);
 		}
-		for(int i=0;i<10;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_OBSTACLE;i++) {
 			IceObstaclePool[i]=(GameObject)Instantiate(IceObstacle);
 			IceObstaclePool[i].SetActive(false);
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SHARK; i++) {
 			SharkPool[i]=(GameObject)Instantiate(Shark);
 			SharkPool[i].SetActive(false);
 		}
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_WHALE; i++) {
 			WhalePool[i]=(GameObject)Instantiate(Whale);
 			WhalePool[i].SetActive(false);
 		}
 		
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_TERNADO; i++) {
 			TernadoPool[i]=(GameObject)Instantiate(Ternado);
 			TernadoPool[i].SetActive(false);
 		}
 		
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_BUCCANIOR_SHIPS; i++) {
 			BuccaniorShipPool[i]=(GameObject)Instantiate(BuccaniorShip);
 			BuccaniorShipPool[i].SetActive(false);
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SPEED_BOAT; i++) {
 			SpeedBoatPool[i]=(GameObject)Instantiate(SpeedBoat);
 			SpeedBoatPool[i].SetActive(false);
 		}
-		for (int i=0; i<2; i++) {
+		for (int i=0; i<GameParameter.NO_OF_CAR_FALLING_OBSTACLE; i++) {
 			CarFallingObstaclePool[i]=(GameObject)Instantiate(CarFalling);
 			CarFallingObstaclePool[i].SetActive(false);
 		}
@@ -198,52 +197,52 @@ public class CreateObstacle : MonoBehaviour {
 	/// </summary>
 	public void ResetAllObstacle ()
 	{
-		for(int i=0;i<3;i++)
+		for(int i=0;i<GameParameter.NO_OF_ICE_TERRANT;i++)
 		{
 			IceTerrantPool[i].transform.position = IceTerantPosition;
 			IceTerrantPool[i].SetActive(false);
 		}
 		
-		for(int i=0;i<10;i++)
+		for(int i=0;i<GameParameter.NO_OF_ROCK_OBSTACLE;i++)
 		{
 			RockObstaclePool[i].transform.position = RockObstaclePosition;
 			RockObstaclePool[i].SetActive(false);
 		}
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICELAND;i++) {
 			IceLandPool[i].transform.position=IceLandLeftPosition;
 			IceLandPool[i].SetActive(false);
 		}
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_TUNNEL;i++) {
 			IceTunnelPool[i].transform.position=IceTunnelPosition;
 			IceTunnelPool[i].SetActive(false);
 		}
-		for(int i=0;i<10;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_OBSTACLE;i++) {
 			IceObstaclePool[i].transform.position=IceObstaclePosition;
 			IceObstaclePool[i].SetActive(false);
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SHARK; i++) {
 			SharkPool[i].transform.position=SharkPosition;
 			SharkPool[i].SetActive(false);
 		}
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_WHALE; i++) {
 			WhalePool[i].transform.position=WhalePosition;
 			WhalePool[i].SetActive(false);
 		}
 		
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_TERNADO; i++) {
 			TernadoPool[i].transform.position=TernadoLeftPosition;
 			TernadoPool[i].SetActive(false);
 		}
 		
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_BUCCANIOR_SHIPS; i++) {
 			BuccaniorShipPool[i].transform.position=BuccaniorShipPosition;
 			BuccaniorShipPool[i].SetActive(false);
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SPEED_BOAT; i++) {
 			SpeedBoatPool[i].transform.position=SpeedBoatPosition;
 			SpeedBoatPool[i].SetActive(false);
 		}
-		for (int i=0; i<2; i++) {
+		for (int i=0; i<GameParameter.NO_OF_CAR_FALLING_OBSTACLE; i++) {
 			CarFallingObstaclePool[i].transform.position=CarFallingPosition;
 			CarFallingObstaclePool[i].SetActive(false);
 		}
@@ -271,52 +270,52 @@ public class CreateObstacle : MonoBehaviour {
 		map = ObstacelMap[UnityEngine.Random.Range(0, ObstacelMap.Length )].Split( "*".ToCharArray() );
 		
 		
-		for(int i=0;i<3;i++)
+		for(int i=0;i<GameParameter.NO_OF_ICE_TERRANT;i++)
 		{
 			IceTerrantPool[i].transform.position = IceTerantPosition;
 			IceTerrantPool[i].SetActive(false);
 		}
 		
-		for(int i=0;i<10;i++)
+		for(int i=0;i<GameParameter.NO_OF_ROCK_OBSTACLE;i++)
 		{
 			RockObstaclePool[i].transform.position = RockObstaclePosition;
 			RockObstaclePool[i].SetActive(false);
 		}
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICELAND;i++) {
 			IceLandPool[i].transform.position=IceLandLeftPosition;
 			IceLandPool[i].SetActive(false);
 		}
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_TUNNEL;i++) {
 			IceTunnelPool[i].transform.position=IceTunnelPosition;
 			IceTunnelPool[i].SetActive(false);
 		}
-		for(int i=0;i<10;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_OBSTACLE;i++) {
 			IceObstaclePool[i].transform.position=IceObstaclePosition;
 			IceObstaclePool[i].SetActive(false);
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SHARK; i++) {
 			SharkPool[i].transform.position=SharkPosition;
 			SharkPool[i].SetActive(false);
 		}
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_WHALE; i++) {
 			WhalePool[i].transform.position=WhalePosition;
 			WhalePool[i].SetActive(false);
 		}
 		
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_TERNADO; i++) {
 			TernadoPool[i].transform.position=TernadoLeftPosition;
 			TernadoPool[i].SetActive(false);
 		}
 		
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_BUCCANIOR_SHIPS; i++) {
 			BuccaniorShipPool[i].transform.position=BuccaniorShipPosition;
 			BuccaniorShipPool[i].SetActive(false);
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SPEED_BOAT; i++) {
 			SpeedBoatPool[i].transform.position=SpeedBoatPosition;
 			SpeedBoatPool[i].SetActive(false);
 		}
-		for (int i=0; i<2; i++) {
+		for (int i=0; i<GameParameter.NO_OF_CAR_FALLING_OBSTACLE; i++) {
 			CarFallingObstaclePool[i].transform.position=CarFallingPosition;
 			CarFallingObstaclePool[i].SetActive(false);
 		}
@@ -409,7 +408,7 @@ public class CreateObstacle : MonoBehaviour {
 	/// </summary>
 	public void Continue()
 	{
-		for(int i=0;i<3;i++)
+		for(int i=0;i<GameParameter.NO_OF_ICE_TERRANT;i++)
 		{
 			if(IceTerrantPool[i] .activeInHierarchy)
 			{
@@ -417,7 +416,7 @@ public class CreateObstacle : MonoBehaviour {
 			}
 		}
 		
-		for(int i=0;i<10;i++)
+		for(int i=0;i<GameParameter.NO_OF_ROCK_OBSTACLE;i++)
 		{
 			if(RockObstaclePool[i].activeInHierarchy)
 			{
@@ -425,59 +424,59 @@ public class CreateObstacle : MonoBehaviour {
 			}
 		}
 		
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICELAND;i++) {
 			if(IceLandPool[i] .activeInHierarchy)
 			{
 				IceLandPool[i].transform.position=new Vector3(IceLandPool[i].transform.position.x,IceLandPool[i].transform.position.y,IceLandPool[i].transform.position.z + MinBackPosition);
 			}
 		}
 		
-		for(int i=0;i<1;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_TUNNEL;i++) {
 			if(IceTunnelPool[i].activeInHierarchy)
 			{
 				IceTunnelPool[i].transform.position=new Vector3(IceTunnelPool[i].transform.position.x,IceTunnelPool[i].transform.position.y,IceTunnelPool[i].transform.position.z + MinBackPosition);
 			}
 		}
-		for(int i=0;i<10;i++) {
+		for(int i=0;i<GameParameter.NO_OF_ICE_OBSTACLE;i++) {
 			if(IceObstaclePool[i].activeInHierarchy)
 			{
 				IceObstaclePool[i].transform.position=new Vector3(IceObstaclePool[i].transform.position.x,IceObstaclePool[i].transform.position.y,IceObstaclePool[i].transform.position.z + MinBackPosition);
 			}
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SHARK; i++) {
 			if(SharkPool[i].activeInHierarchy)
 			{
 				SharkPool[i].transform.position=new Vector3(SharkPool[i] .transform.position.x,SharkPool[i].transform.position.y,SharkPool[i].transform.position.z + MinBackPosition);
 			}
 		}
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_WHALE; i++) {
 			if(WhalePool[i].activeInHierarchy)
 			{
 				WhalePool[i].transform.position=new Vector3(WhalePool[i].transform.position.x,WhalePool[i] .transform.position.y,WhalePool[i].transform.position.z + MinBackPosition);
 			}
 		}
 		
-		for (int i=0; i<3; i++) {
+		for (int i=0; i<GameParameter.NO_OF_TERNADO; i++) {
 			if(TernadoPool[i].activeInHierarchy)
 			{
 				TernadoPool[i].transform.position=new Vector3(TernadoPool[i].transform.position.x,TernadoPool[i].transform.position.y,TernadoPool[i].transform.position.z + MinBackPosition);
 			}
 		}
 		
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_BUCCANIOR_SHIPS; i++) {
 			if(BuccaniorShipPool[i].activeInHierarchy)
 			{
 				BuccaniorShipPool[i].transform.position=new Vector3(BuccaniorShipPool[i] .transform.position.x,BuccaniorShipPool[i].transform.position.y,BuccaniorShipPool[i].transform.position.z + MinBackPosition);
 				print ("BuccaniorShipBack");
 			}
 		}
-		for (int i=0; i<5; i++) {
+		for (int i=0; i<GameParameter.NO_OF_SPEED_BOAT; i++) {
 			if(SpeedBoatPool[i].activeInHierarchy)
 			{
 				SpeedBoatPool[i].transform.position=new Vector3(SpeedBoatPool[i].transform.position.x,SpeedBoatPool[i].transform.position.y,SpeedBoatPool[i].transform.position.z + MinBackPosition);
 			}
 		}
-		for (int i=0; i<2; i++) {
+		for (int i=0; i<GameParameter.NO_OF_CAR_FALLING_OBSTACLE; i++) {
 			if(CarFallingObstaclePool[i].activeInHierarchy)
 			{
 				CarFallingObstaclePool[i].transform.position=new Vector3(CarFallingObstaclePool[i].transform.position.x,CarFallingObstaclePool[i].transform.position.y,CarFallingObstaclePool[i].transform.position.z + MinBackPosition);
@@ -618,7 +617,7 @@ public class CreateObstacle : MonoBehaviour {
 					// found. If every object is in use, the timer below runs and this same entry
 					// is tried again after waitTime.
 					isWait = true;
-					for (int i=0; i<1; i++) {
+					for (int i=0; i<GameParameter.NO_OF_ICE_TUNNEL; i++) {
 						if (!IceTunnelPool[i].activeInHierarchy) {
 							nextIceTunnel = i;
 							isWait = false;
@@ -647,7 +646,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 2:		//Ice Land
 					isWait = true;
-					for (int i=0; i<1; i++) {
+					for (int i=0; i<GameParameter.NO_OF_ICELAND; i++) {
 						if (!IceLandPool[i].activeInHierarchy) {
 							nextIceLand = i;
 							isWait = false;
@@ -674,7 +673,7 @@ public class CreateObstacle : MonoBehaviour {
 							obj.SetActive (true);
 							obj.transform.position = new Vector3 (IceLandLeftPosition.x, IceLandLeftPosition.y, START_POSITION + obj.collider.bounds.extents.z);
 							isWait = true;
-							for (int i=0; i<1; i++) {
+							for (int i=0; i<GameParameter.NO_OF_ICELAND; i++) {
 								if (!IceLandPool[i].activeInHierarchy) {
 									nextIceLand = i;
 									isWait = false;
@@ -738,7 +737,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 3:		//WHALE
 					isWait = true;
-					for (int i=0; i<3; i++) {
+					for (int i=0; i<GameParameter.NO_OF_WHALE; i++) {
 						if (!WhalePool[i].activeInHierarchy) {
 							nextWhale = i;
 							isWait = false;
@@ -765,7 +764,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 5:		// Ice Terrant
 					isWait = true;
-					for (int i=0; i<3; i++) {
+					for (int i=0; i<GameParameter.NO_OF_ICE_TERRANT; i++) {
 						if (!IceTerrantPool[i].activeInHierarchy) {
 							nextIceTerrane = i;
 							isWait = false;
@@ -800,7 +799,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 10:	//Ice Obstacle
 					isWait = true;
-					for (int i=0; i<10; i++) {
+					for (int i=0; i<GameParameter.NO_OF_ICE_OBSTACLE; i++) {
 						if (!IceObstaclePool[i].activeInHierarchy) {
 							nextIceObstacle = i;
 							isWait = false;
@@ -826,7 +825,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 12:	//ROCKPLACE
 					isWait = true;
-					for (int i=0; i<10; i++) {
+					for (int i=0; i<GameParameter.NO_OF_ROCK_OBSTACLE; i++) {
 						if (!RockObstaclePool[i].activeInHierarchy) {
 							nextRockObstacle = i;
 							isWait = false;
@@ -850,7 +849,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 4:		//SHARK
 					isWait = true;
-					for (int i=0; i<5; i++) {
+					for (int i=0; i<GameParameter.NO_OF_SHARK; i++) {
 						if (!SharkPool[i].activeInHierarchy) {
 							nextShark = i;
 							isWait = false;
@@ -874,7 +873,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 11:
 					isWait = true;
-					for (int i=0; i<3; i++) {
+					for (int i=0; i<GameParameter.NO_OF_TERNADO; i++) {
 						
 						if (!TernadoPool[i].activeInHierarchy) {
 							nextTernado = i;
@@ -918,7 +917,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 13:		//BuccaniorShip
 					isWait = true;
-					for (int i=0; i<5; i++) {
+					for (int i=0; i<GameParameter.NO_OF_BUCCANIOR_SHIPS; i++) {
 						if (!BuccaniorShipPool[i].activeInHierarchy) {
 							nextBuccaniorShip = i;
 							isWait = false;
@@ -943,7 +942,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 14:		//SpeedBoat
 					isWait = true;
-					for (int i=0; i<5; i++) {
+					for (int i=0; i<GameParameter.NO_OF_SPEED_BOAT; i++) {
 						if (!SpeedBoatPool[i].activeInHierarchy) {
 							nextSpeedBoat = i;
 							isWait = false;
@@ -967,7 +966,7 @@ public class CreateObstacle : MonoBehaviour {
 					break;
 				case 15:		//Car Falling
 					isWait = true;
-					for (int i=0; i<2; i++) {
+					for (int i=0; i<GameParameter.NO_OF_CAR_FALLING_OBSTACLE; i++) {
 						if (!CarFallingObstaclePool[i].activeInHierarchy) {
 							nextCarFalling = i;
 							isWait = false;
