@@ -10,8 +10,8 @@ using System.Collections.Generic;
 public class CreateObstacle : MonoBehaviour {
 	
 	/// <summary>
-	/// Values match the numbers in ObstacelMap and the switch cases in Update and Begin.
-	/// Renumbering an entry changes which obstacle every sequence spawns.
+	/// Values are the codes in ObstacelMap, which Update and Begin switch on. Renumbering an entry
+	/// changes which obstacle every sequence spawns.
 	/// </summary>
 	private enum ObstacleType { GAP=0, ICE_TUNNEL=1, ICE_LAND=2, WHALE=3, SHARK=4, ICE_TERANT=5, ICE_WALL_WITH_WATER_FALL=6, ROCK_WALL=7, ROCK=8, HELL_STONE=9, 
 		ICE_OBSTACLE=10, TERNADO=11, ROCK_OBSTACLE=12, BUCCANIOR=13, SPEEDBOAT=14,CAR_FALLING=15, METOR=16, RAIN=17, SNOWFALL=18, ICE_LAND_WITH_ANACONDA=19, ICE_LAND_WITH_CROCODILE = 20};
@@ -329,45 +329,45 @@ public class CreateObstacle : MonoBehaviour {
 		// The first obstacle sits exactly at START_POSITION, unlike Update, which adds the
 		// collider's half length. Only the codes listed here are handled. Any other first code
 		// leaves lastObject as it was before this call.
-		int decidedObstacle = Convert.ToInt32(map[counter]);
+		ObstacleType decidedObstacle = (ObstacleType)Convert.ToInt32(map[counter]);
 		switch(decidedObstacle){
-		case 13:
+		case ObstacleType.BUCCANIOR:
 			lastObject = BuccaniorShipPool[0];
 			lastObject.transform.position = new Vector3(BuccaniorShipPosition.x, BuccaniorShipPosition.y, START_POSITION);
 			break;
-		case 15:
+		case ObstacleType.CAR_FALLING:
 			lastObject = CarFallingObstaclePool[0];
 			lastObject.transform.position = new Vector3(CarFallingPosition.x, CarFallingPosition.y, START_POSITION);
 			break;
-		case 2:
+		case ObstacleType.ICE_LAND:
 			lastObject = IceLandPool[0];
 			lastObject.transform.position = new Vector3(IceLandLeftPosition.x, IceLandLeftPosition.y, START_POSITION);
 			break;
-		case 10:
+		case ObstacleType.ICE_OBSTACLE:
 			lastObject = IceObstaclePool[0];
 			lastObject.transform.position = new Vector3(IceObstaclePosition.x, IceObstaclePosition.y, START_POSITION);
 			break;
-		case 5:
+		case ObstacleType.ICE_TERANT:
 			lastObject = IceTerrantPool[0];
 			lastObject.transform.position = new Vector3(IceTerantPosition.x, IceTerantPosition.y, START_POSITION);
 			break;
-		case 1:
+		case ObstacleType.ICE_TUNNEL:
 			lastObject = IceTunnelPool[0];
 			lastObject.transform.position = new Vector3(IceTunnelPosition.x, IceTunnelPosition.y, START_POSITION);
 			break;
-		case 12:
+		case ObstacleType.ROCK_OBSTACLE:
 			lastObject = RockObstaclePool[0];
 			lastObject.transform.position = new Vector3(RockObstaclePosition.x, RockObstaclePosition.y, START_POSITION);
 			break;
-		case 4:
+		case ObstacleType.SHARK:
 			lastObject = SharkPool[0];
 			lastObject.transform.position = new Vector3(SharkPosition.x, SharkPosition.y, START_POSITION);
 			break;
-		case 14:
+		case ObstacleType.SPEEDBOAT:
 			lastObject = SpeedBoatPool[0];
 			lastObject.transform.position = new Vector3(SpeedBoatPosition.x, SpeedBoatPosition.y, START_POSITION);
 			break;
-		case 3:
+		case ObstacleType.WHALE:
 			lastObject = WhalePool[0];
 			lastObject.transform.position = new Vector3(WhalePosition.x, WhalePosition.y, START_POSITION);
 			break;
@@ -599,19 +599,19 @@ public class CreateObstacle : MonoBehaviour {
 			// isWait blocks creation while a gap, weather wait or pool shortage timer is running.
 			// isCreate stays true across those frames, so the same entry is retried.
 			if(isCreate && !isWait) {
-				int decidedObstacle = Convert.ToInt32(map[counter]);
+				ObstacleType decidedObstacle = (ObstacleType)Convert.ToInt32(map[counter]);
 				
 				switch(decidedObstacle) {
 				// A gap spawns nothing. It only pauses creation for 0.5 seconds, which becomes
 				// empty water between obstacles.
-				case 0:		//Gap
+				case ObstacleType.GAP:
 					startTimer = true;
 					oldTime=Time.time;
 					isWait = true;
 					waitTime = 0.5f;	
 					isCreate = false;
 					break;
-				case 1:		//IceTunnel
+				case ObstacleType.ICE_TUNNEL:
 					
 					// isWait is set to true first and cleared only when an inactive pool object is
 					// found. If every object is in use, the timer below runs and this same entry
@@ -644,7 +644,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 2:		//Ice Land
+				case ObstacleType.ICE_LAND:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_ICELAND; i++) {
 						if (!IceLandPool[i].activeInHierarchy) {
@@ -697,7 +697,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 19:
+				case ObstacleType.ICE_LAND_WITH_ANACONDA:
 					isWait = true;
 					if(!IcelandWithAnacondaPool.activeInHierarchy) {
 						isWait = false;
@@ -716,7 +716,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 20:
+				case ObstacleType.ICE_LAND_WITH_CROCODILE:
 					isWait = true;
 					if(!IcelandWithCrocodilePool.activeInHierarchy) {
 						isWait = false;
@@ -735,7 +735,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 3:		//WHALE
+				case ObstacleType.WHALE:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_WHALE; i++) {
 						if (!WhalePool[i].activeInHierarchy) {
@@ -762,7 +762,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 5:		// Ice Terrant
+				case ObstacleType.ICE_TERANT:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_ICE_TERRANT; i++) {
 						if (!IceTerrantPool[i].activeInHierarchy) {
@@ -786,7 +786,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 9:
+				case ObstacleType.HELL_STONE:
 					// Hellstone rain lasts 10 seconds, and creation pauses for the same 10
 					// seconds.
 					EnvironmentManager.Instance.SetEnvironment (EnvironmentManager.EnvironmentType.HELLSTONE_RAIN, 10f);
@@ -797,7 +797,7 @@ public class CreateObstacle : MonoBehaviour {
 					isWait = true;
 					isCreate = false;
 					break;
-				case 10:	//Ice Obstacle
+				case ObstacleType.ICE_OBSTACLE:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_ICE_OBSTACLE; i++) {
 						if (!IceObstaclePool[i].activeInHierarchy) {
@@ -823,7 +823,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 12:	//ROCKPLACE
+				case ObstacleType.ROCK_OBSTACLE:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_ROCK_OBSTACLE; i++) {
 						if (!RockObstaclePool[i].activeInHierarchy) {
@@ -847,7 +847,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 4:		//SHARK
+				case ObstacleType.SHARK:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_SHARK; i++) {
 						if (!SharkPool[i].activeInHierarchy) {
@@ -871,7 +871,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 11:
+				case ObstacleType.TERNADO:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_TERNADO; i++) {
 						
@@ -915,7 +915,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 13:		//BuccaniorShip
+				case ObstacleType.BUCCANIOR:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_BUCCANIOR_SHIPS; i++) {
 						if (!BuccaniorShipPool[i].activeInHierarchy) {
@@ -940,7 +940,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 14:		//SpeedBoat
+				case ObstacleType.SPEEDBOAT:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_SPEED_BOAT; i++) {
 						if (!SpeedBoatPool[i].activeInHierarchy) {
@@ -964,7 +964,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 15:		//Car Falling
+				case ObstacleType.CAR_FALLING:
 					isWait = true;
 					for (int i=0; i<GameParameter.NO_OF_CAR_FALLING_OBSTACLE; i++) {
 						if (!CarFallingObstaclePool[i].activeInHierarchy) {
@@ -988,7 +988,7 @@ public class CreateObstacle : MonoBehaviour {
 						oldTime=Time.time;
 					}
 					break;
-				case 17:
+				case ObstacleType.RAIN:
 					
 					// Rain and snowfall change the weather without pausing or spawning. The next
 					// code is read only after the last obstacle's far edge passes START_POSITION
@@ -997,7 +997,7 @@ public class CreateObstacle : MonoBehaviour {
 					isCreate = false;
 					
 					break;
-				case 18:
+				case ObstacleType.SNOWFALL:
 					
 					EnvironmentManager.Instance.SetEnvironment (EnvironmentManager.EnvironmentType.SNOW_FALL, 10f);
 					isCreate = false;
