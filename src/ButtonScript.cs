@@ -130,7 +130,7 @@ public class ButtonScript : MonoBehaviour {
 		// With no camera every test fails. Converting at z 0 gives a usable point only for an
 		// orthographic camera.
 		if(null!=m_cameraMain){
-				var inputInWorldSpace = m_cameraMain.camera.ScreenToWorldPoint((Vector3)position);
+				var inputInWorldSpace = m_cameraMain.camera.ScreenToWorldPoint(position);
 				Debug.Log("actual wordl position is"+inputInWorldSpace);
 				returnValue = rect.Contains(inputInWorldSpace);
 

@@ -9,7 +9,7 @@
  
 
     void Start () {
-      float currentRatio = (float)Screen.width/(float)Screen.height;
+      float currentRatio = (float)Screen.width/Screen.height;
  
       Vector3 newScale = transform.localScale;
       // Example: 1080x1920 gives 0.5625, so x scale is multiplied by 0.75 / 0.5625 = 1.333.

@@ -26,8 +26,8 @@ public class GetDistance : MonoBehaviour
         scaleX = Screen.width / 1536f;
         scaleY = Screen.height / 2048f;
         waterScript = (WaterPlusScript)this.WaterSurface.GetComponent(typeof(WaterPlusScript));
-        this.pointStyle.fontSize = Mathf.CeilToInt((float)(70f * this.scaleX));
-        this.pointStyleShadow.fontSize = Mathf.CeilToInt((float)(70f * this.scaleX));
+        this.pointStyle.fontSize = Mathf.CeilToInt(70f * this.scaleX);
+        this.pointStyleShadow.fontSize = Mathf.CeilToInt(70f * this.scaleX);
         this.oldTime = Time.time;
         this.isIncreaseSpeed = true;
     }
