@@ -21,7 +21,7 @@ public class BoatMove : MonoBehaviour {
 	Vector3 position;
 	float time=0;
 
-	int layer=1;
+	int layerMask=1;
 	Vector3 pos=new Vector3();
 
 	// Use this for initialization
@@ -29,7 +29,7 @@ public class BoatMove : MonoBehaviour {
 	
 		pos=Vector3.zero;
 		// Mask for layer 12 only: 1 << 12 = 4096, so the raycast ignores every other layer.
-		layer=layer<<12;
+		layerMask=layerMask<<12;
 
 
 	}
@@ -47,7 +47,7 @@ public class BoatMove : MonoBehaviour {
 			{
 				screenRay=cam.camera.ScreenPointToRay(new Vector3(Input.GetTouch(0).position.x,Input.GetTouch(0).position.y,0));
 				RaycastHit hit;
-				if(Physics.Raycast(screenRay,out hit,Mathf.Infinity,layer))
+				if(Physics.Raycast(screenRay,out hit,Mathf.Infinity,layerMask))
 				{
 				
 					if(hit.transform.name.Contains("GabriallaShip"))
